@@ -1,0 +1,74 @@
+using System;
+using System.Linq;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Data.SqlClient;
+using System.Data.OleDb;
+using System.Collections.Generic;
+using BusMapProject.BUS.BusinessLogic;
+
+namespace BusMapProject.BUS.GUI.AdminPackage
+{
+    public class WC_BusStopCreateUI : System.Web.UI.UserControl
+    {
+        public static string strPath = "";
+        public static HttpCookie ck = new HttpCookie("path");
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            Ajax.Utility.RegisterTypeForAjax(typeof(WC_BusStopCreateUI));
+        }
+
+        [Ajax.AjaxMethod]
+        public Array loadAllBusStopInfo()
+        {
+            List<string> arr = new List<string>();
+            foreach (DataTransferObject.BusStopDTO bsdto in BusinessLogic.ProcessingBUSSTOPClass.bslist)
+            {
+                arr.Add(bsdto.BusStopID);
+            }
+            return arr.ToArray();
+        }
+
+        [Ajax.AjaxMethod]
+        public Array loadAllBusStopCoorX()
+        {
+            List<float> arr = new List<float>();
+            foreach (DataTransferObject.BusStopDTO bsdto in BusinessLogic.ProcessingBUSSTOPClass.bslist)
+            {
+                arr.Add(bsdto.BusStopCoorX);
+            }
+            return arr.ToArray();
+        }
+
+        [Ajax.AjaxMethod]
+        public Array loadAllBusStopCoorY()
+        {
+            List<float> arr = new List<float>();
+            foreach (DataTransferObject.BusStopDTO bsdto in BusinessLogic.ProcessingBUSSTOPClass.bslist)
+            {
+                arr.Add(bsdto.BusStopCoorY);
+            }
+            return arr.ToArray();
+        }
+
+        [Ajax.AjaxMethod]
+        public string AddNewBusStop(string id, string StrName, string coord)
+        {
+            string strM = coord;
+            string[] coordins = strM.Split(',');
+            float x = float.Parse(coordins[0]);
+            float y = float.Parse(coordins[1]);
+            DataTransferObject.BusStopDTO bslmodel = new DataTransferObject.BusStopDTO();
+            bslmodel.BusStopID = id;
+            bslmodel.BusStopName = StrName;
+            bslmodel.BusStopCoorX = x;
+            bslmodel.BusStopCoorY = y;
+            return BusinessLogic.ProcessingBUSSTOPClass.addBStop(bslmodel);
+        }
+    }
+}
