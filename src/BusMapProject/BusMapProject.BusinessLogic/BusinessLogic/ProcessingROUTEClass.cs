@@ -37,8 +37,8 @@ namespace BusMapProject.BUS.BusinessLogic
                 strTable = strTable + "<td id=" + brTmp.nRouteID + " onclick=clickeditforroute(this.id)><a href=DefaultA.aspx?searchtype=tt&viewtype=routedetailed><img src=/Images/1349443233_stock_macro-watch-variable.png width=20px title= Xem chi tiết border=0 /></a></td>" + "\n";
                 strTable = strTable + "<td style=color:#333>" + brTmp.nRouteID + "</td>" + "\n";
                 strTable = strTable + "<td style=color:#333>" + brTmp.strName + "</td>" + "\n";
-                if (brTmp.bStatus == true) strTable = strTable + "<td><a href= '#' id='status" + strBRname + "' onclick='fnChangeBusRouteStatus(this.title,this.id)' title='" + "" + brTmp.nRouteID + "'><span style='color:green; font-weight:bold'>Mở </span><img src=/Images/1349458781_tick.png /></a></td>" + "\n";
-                else if (brTmp.bStatus == false) strTable = strTable + "<td><a href= '#' id='status" + strBRname + "' onclick='fnChangeBusRouteStatus(this.title,this.id)' title='" + "" + brTmp.nRouteID + "'><span style='color:red; font-weight:bold'>Khóa </span><img src=/Images/1356525985_lock.png /></a></td>" + "\n";
+                if (brTmp.bStatus == true) strTable = strTable + "<td><a href= '#' id='status" + brTmp.nRouteID + "' onclick='fnChangeBusRouteStatus(this.title,this.id)' title='" + "" + brTmp.nRouteID + "'><span style='color:green; font-weight:bold'>Mở </span><img src=/Images/1349458781_tick.png /></a></td>" + "\n";
+                else if (brTmp.bStatus == false) strTable = strTable + "<td><a href= '#' id='status" + brTmp.nRouteID + "' onclick='fnChangeBusRouteStatus(this.title,this.id)' title='" + "" + brTmp.nRouteID + "'><span style='color:red; font-weight:bold'>Khóa </span><img src=/Images/1356525985_lock.png /></a></td>" + "\n";
                 strTable = strTable + " </tr>" + "\n";
             }
             strTable = strTable + "</table>" + "\n";
@@ -130,6 +130,7 @@ namespace BusMapProject.BUS.BusinessLogic
                     return 1;
             }
             da.InsertRoute(input);
+            busroutelist = LoadRouteList();
             return 0;
         }
         public static int editRoute(BusRouteDTO route)
@@ -157,8 +158,8 @@ namespace BusMapProject.BUS.BusinessLogic
                 }
             }
             DA da = new DA();
-            bst1 = da.loadBSbyID(lin.sourceNode);
-            bst2 = da.loadBSbyID(lin.targetNode);
+            bst1 = da.LoadBustopByID(lin.sourceNode);
+            bst2 = da.LoadBustopByID(lin.targetNode);
             connectionpoint = da.LoadPointString(id);
         }
         public static string getlinecontent(int id, int type)
