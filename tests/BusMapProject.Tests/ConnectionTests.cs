@@ -18,13 +18,13 @@ namespace BusMapProject.Tests
             new WC_BusStopCreateUI().AddNewBusStop("C1", "Trạm 1", "1,2");
             new WC_BusStopCreateUI().AddNewBusStop("C2", "Trạm 2", "3,4");
             Assert.Equal("Fail", create.AddNewConnection("C1", "C1", "5", ":1.5,2.5"));
-            Assert.Equal("Đã thêm kết nối thành công", create.AddNewConnection("C1", "C2", "2.5", ":1.5,2.5:2,3"));
+            Assert.Equal("Đã thêm kết nối thành công", create.AddNewConnection("C1", "C2", "4.2", ":1.5,2.5:2,3"));
             int id = ProcessingROUTEClass.linelist.Find(l => l.sourceNode == "C1").LineID;
 
             WC_BusStopConnectionEditUI edit = new WC_BusStopConnectionEditUI();
             Assert.Equal("C2", edit.LoadLineContent(id, 2));
             Assert.Equal(":1.5,2.5:2,3", edit.LoadLineContent(id, 3));
-            Assert.Equal("2.5", edit.LoadLineContent(id, 4));
+            Assert.Equal("4.2", edit.LoadLineContent(id, 4));
             Assert.Equal(new[] { "1.5", "2" }, edit.LoadX());
             Assert.Equal(new[] { "2.5", "3" }, edit.LoadY());
             Assert.Equal("4", edit.LoadCoor(4));

@@ -61,13 +61,17 @@ namespace BusMapProject.Tests
         }
 
         [Fact]
-        public void RouteIsLockedAndOpened()
+        public void RouteIsLockedAndOpenedFromTheTableRowItsLinkNames()
         {
             int id = AddRoute(70, "Tuyến 70", "");
-            ProcessingROUTEClass.changeStatus(id, 0);
-            Assert.Contains("Khóa", ProcessingROUTEClass.SearchByName("Tuyến 70"));
-            ProcessingROUTEClass.changeStatus(id, 1);
-            Assert.Contains("Mở", ProcessingROUTEClass.SearchByName("Tuyến 70"));
+            AddRoute(71, "Tuyến 71", "");
+            DefaultA page = new DefaultA();
+            Assert.False(page.fnChangeBusRouteStatus(id));
+            Assert.Contains("id='status" + id + "' onclick='fnChangeBusRouteStatus(this.title,this.id)' title='" + id + "'><span style='color:red",
+                ProcessingROUTEClass.SearchByName("Tuyến 7"));
+            Assert.True(page.fnChangeBusRouteStatus(id));
+            Assert.Contains("id='status" + id + "' onclick='fnChangeBusRouteStatus(this.title,this.id)' title='" + id + "'><span style='color:green",
+                ProcessingROUTEClass.SearchByName("Tuyến 7"));
         }
     }
 }

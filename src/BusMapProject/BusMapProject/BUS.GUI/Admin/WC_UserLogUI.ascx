@@ -1,0 +1,1 @@
+<%@ Control Language="C#" Inherits="BusMapProject.BUS.GUI.WC_UserLogUI" %>
