@@ -18,9 +18,19 @@ namespace BusMapProject.BUS.GUI.AdminPackage
         public static string strPath = "";
         public static HttpCookie ck = new HttpCookie("path");
 
+        protected FileUpload fuExcel;
+
         protected void Page_Load(object sender, EventArgs e)
         {
             Ajax.Utility.RegisterTypeForAjax(typeof(WC_BusStopCreateUI));
+        }
+
+        //Lưu file excel vào App_Data rồi mở trang xem trước
+        protected void btnImport_Click(object sender, EventArgs e)
+        {
+            strPath = Server.MapPath("~/App_Data/" + fuExcel.FileName);
+            fuExcel.SaveAs(strPath);
+            Response.Redirect("DefaultA.aspx?viewtype=stopimport");
         }
 
         [Ajax.AjaxMethod]

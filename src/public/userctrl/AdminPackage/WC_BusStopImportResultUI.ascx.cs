@@ -89,7 +89,8 @@ namespace BusMapProject.BUS.GUI.AdminPackage
 
         protected void Page_Load(object sender, EventArgs e)
         {
-
+            Ajax.Utility.RegisterTypeForAjax(typeof(WC_BusStopImportResultUI));
+            if (WC_BusStopCreateUI.strPath != "") ExportToGrid(WC_BusStopCreateUI.strPath);
         }
 
         [Ajax.AjaxMethod]
