@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using BusMapProject.BUS.BusinessLogic;
@@ -29,10 +30,17 @@ namespace BusMapProject.Tests
             Assert.Equal(new[] { "2.5", "3" }, edit.LoadY());
             Assert.Equal("4", edit.LoadCoor(4));
 
-            Assert.Equal("Đã chỉnh sửa kết nối thành công", edit.EditConnection(id.ToString(), "C2", "C1", "3", ":2.5,3.5"));
-            Assert.Equal("C2", edit.LoadLineContent(id, 1));
-            Assert.Equal(":2.5,3.5", edit.LoadLineContent(id, 3));
-            Assert.Equal("3,4:2.5,3.5:1,2", ProcessingROUTEClass.DrawLine(id));
+            //máy chủ dùng dấu phẩy thập phân: các điểm vẫn ghi và đọc dạng :x.x,y.y
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("vi-VN");
+            try
+            {
+                Assert.Equal("Đã chỉnh sửa kết nối thành công", edit.EditConnection(id.ToString(), "C2", "C1", "3", ":2.5,3.5"));
+                Assert.Equal("C2", edit.LoadLineContent(id, 1));
+                Assert.Equal(":2.5,3.5", edit.LoadLineContent(id, 3));
+                Assert.Equal("3,4:2.5,3.5:1,2", ProcessingROUTEClass.DrawLine(id));
+            }
+            finally { CultureInfo.CurrentCulture = culture; }
         }
 
         [Fact]

@@ -23,12 +23,12 @@ namespace BusMapProject.Tests
         [Fact]
         public void RouteIsAddedListedAndSearchedAndItsNumberCannotBeTakenTwice()
         {
-            AddRoute(50, "Bến Thành - Chợ Lớn", "");
+            AddRoute(50, "Bến xe <Chợ Lớn>", "");
             Assert.Equal(1, ProcessingROUTEClass.addRoute(new BusRouteDTO { nRoutenumber = 50 }));
-            Assert.Contains("Bến Thành - Chợ Lớn", ProcessingROUTEClass.LoadTable());
-            Assert.Contains("Bến Thành - Chợ Lớn", ProcessingROUTEClass.SearchByName("Chợ Lớn"));
+            Assert.Contains(">Bến xe &lt;Chợ Lớn&gt;</td>", ProcessingROUTEClass.LoadTable());
+            Assert.Contains(">Bến xe &lt;Chợ Lớn&gt;</td>", ProcessingROUTEClass.SearchByName("Chợ Lớn"));
             Assert.DoesNotContain("<td style=color:#333>", ProcessingROUTEClass.SearchByName("Không có"));
-            Assert.Contains("Bến Thành - Chợ Lớn", ProcessingROUTEClass.LoadListRouteName());
+            Assert.Contains("Bến xe <Chợ Lớn>", ProcessingROUTEClass.LoadListRouteName());
         }
 
         [Fact]
@@ -47,8 +47,8 @@ namespace BusMapProject.Tests
 
             ProcessingROUTEClass.Load(id);
             WC_BusRouteViewDetailUI detail = new WC_BusRouteViewDetailUI();
-            Assert.Equal(new[] { "1", "2", "4" }, detail.LoadX());
-            Assert.Equal(new[] { "2", "3", "5" }, detail.LoadY());
+            Assert.Equal(new[] { "1", "2", "4", "5" }, detail.LoadX());
+            Assert.Equal(new[] { "2", "3", "5", "6" }, detail.LoadY());
             Assert.Equal(":R1:R2:R3", new WC_BusStopViewListUI().LoadBusStopByBRID(id));
 
             Assert.Equal("Đã chỉnh sửa tuyến xe thành công", detail.EditRoute(61, "Tuyến 61", "Phổ thông", "12 km", "100", "15 phút",
@@ -57,7 +57,7 @@ namespace BusMapProject.Tests
             Assert.Equal(61, ProcessingROUTEClass.routedetail.nRoutenumber);
             Assert.Equal("Xe 40 chỗ", ProcessingROUTEClass.routedetail.strVehicle);
             Assert.Equal(l2, Assert.Single(ProcessingROUTEClass.routedetail.line_t2).LineID);
-            Assert.Equal("1,22,3", detail.LoadMap());
+            Assert.Equal(":1,2:2,3:3,4", detail.LoadMap());
         }
 
         [Fact]

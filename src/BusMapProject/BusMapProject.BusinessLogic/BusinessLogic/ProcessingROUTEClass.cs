@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Web;
 using BusMapProject.BUS.DataTransferObject;
 using BusMapProject.BUS.DataAccess;
 
@@ -36,7 +38,7 @@ namespace BusMapProject.BUS.BusinessLogic
                 strTable = strTable + "<tr class = enable>" + "\n";
                 strTable = strTable + "<td id=" + brTmp.nRouteID + " onclick=clickeditforroute(this.id)><a href=DefaultA.aspx?searchtype=tt&viewtype=routedetailed><img src=/Images/1349443233_stock_macro-watch-variable.png width=20px title= Xem chi tiết border=0 /></a></td>" + "\n";
                 strTable = strTable + "<td style=color:#333>" + brTmp.nRouteID + "</td>" + "\n";
-                strTable = strTable + "<td style=color:#333>" + brTmp.strName + "</td>" + "\n";
+                strTable = strTable + "<td style=color:#333>" + HttpUtility.HtmlEncode(brTmp.strName) + "</td>" + "\n";
                 if (brTmp.bStatus == true) strTable = strTable + "<td><a href= '#' id='status" + brTmp.nRouteID + "' onclick='fnChangeBusRouteStatus(this.title,this.id)' title='" + "" + brTmp.nRouteID + "'><span style='color:green; font-weight:bold'>Mở </span><img src=/Images/1349458781_tick.png /></a></td>" + "\n";
                 else if (brTmp.bStatus == false) strTable = strTable + "<td><a href= '#' id='status" + brTmp.nRouteID + "' onclick='fnChangeBusRouteStatus(this.title,this.id)' title='" + "" + brTmp.nRouteID + "'><span style='color:red; font-weight:bold'>Khóa </span><img src=/Images/1356525985_lock.png /></a></td>" + "\n";
                 strTable = strTable + " </tr>" + "\n";
@@ -82,7 +84,7 @@ namespace BusMapProject.BUS.BusinessLogic
                 strTable = strTable + "<tr class = enable>" + "\n";
                 strTable = strTable + "<td id=" +brTmp.nRouteID+ " onclick=clickeditforroute(this.id)><a href=DefaultA.aspx?searchtype=tt&viewtype=routedetailed><img src=/Images/1349443233_stock_macro-watch-variable.png width=20px title= Xem chi tiết border=0 /></a></td>" + "\n";
                 strTable = strTable + "<td style=color:#333>" + brTmp.nRouteID + "</td>" + "\n";
-                strTable = strTable + "<td style=color:#333>" + brTmp.strName + "</td>" + "\n";
+                strTable = strTable + "<td style=color:#333>" + HttpUtility.HtmlEncode(brTmp.strName) + "</td>" + "\n";
                 if (brTmp.bStatus == true) strTable = strTable + "<td><a href= '#' id='status" + brTmp.nRouteID + "' onclick='fnChangeBusRouteStatus(this.title,this.id)' title='" + brTmp.nRouteID + "'><span style='color:green; font-weight:bold'>Mở </span><img src=/Images/1349458781_tick.png /></a></td>" + "\n";
                 else if (brTmp.bStatus == false) strTable = strTable + "<td><a href= '#' id='status" + brTmp.nRouteID + "' onclick='fnChangeBusRouteStatus(this.title,this.id)' title='" + brTmp.nRouteID + "'><span style='color:red; font-weight:bold'>Khóa </span><img src=/Images/1356525985_lock.png /></a></td>" + "\n";
                 strTable = strTable + " </tr>" + "\n";
@@ -203,11 +205,12 @@ namespace BusMapProject.BUS.BusinessLogic
                 n2 = loadlinecontent(routedetail.line[routedetail.line.Count - 1].LineID, 2);
                 BusStopDTO bs1 = da.LoadBustopByID(n1);
                 BusStopDTO bs2 = da.LoadBustopByID(n2);
-                outputString = ":" + bs1.BusStopCoorX.ToString() + "," + bs1.BusStopCoorY.ToString() ;
+                outputString = ":" + bs1.BusStopCoorX.ToString(CultureInfo.InvariantCulture) + "," + bs1.BusStopCoorY.ToString(CultureInfo.InvariantCulture) ;
                 foreach (BUSLineDTO line in routedetail.line)
                 {
                     outputString += da.LoadPointString(line.LineID);
                 }
+                outputString += ":" + bs2.BusStopCoorX.ToString(CultureInfo.InvariantCulture) + "," + bs2.BusStopCoorY.ToString(CultureInfo.InvariantCulture);
             }
             return outputString;
         }
@@ -237,7 +240,7 @@ namespace BusMapProject.BUS.BusinessLogic
             BusStopDTO bs2 = new BusStopDTO();
             bs1 = da.LoadBustopByID(line.sourceNode);
             bs2 = da.LoadBustopByID(line.targetNode);
-            string str = bs1.BusStopCoorX + "," + bs1.BusStopCoorY + strLinePoint + ":" + bs2.BusStopCoorX + "," + bs2.BusStopCoorY;
+            string str = bs1.BusStopCoorX.ToString(CultureInfo.InvariantCulture) + "," + bs1.BusStopCoorY.ToString(CultureInfo.InvariantCulture) + strLinePoint + ":" + bs2.BusStopCoorX.ToString(CultureInfo.InvariantCulture) + "," + bs2.BusStopCoorY.ToString(CultureInfo.InvariantCulture);
             string[] strarr = str.Split(':');
             List<string> listpoint = new List<string>();
             foreach (string s in strarr)

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using Mono.Data.Sqlite;
 using BusMapProject.BUS.DataTransferObject;
 
@@ -193,7 +194,7 @@ namespace BusMapProject.BUS.DataAccess
         {
             string s = "";
             foreach (DataRow r in Query("SELECT CoorX,CoorY FROM LinePoint WHERE LineID=@p0 ORDER BY PointOrder", id).Rows)
-                s += ":" + Convert.ToSingle(r[0]) + "," + Convert.ToSingle(r[1]);
+                s += ":" + Convert.ToSingle(r[0]).ToString(CultureInfo.InvariantCulture) + "," + Convert.ToSingle(r[1]).ToString(CultureInfo.InvariantCulture);
             return s;
         }
     }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Web;
 using System.Web.UI;
@@ -60,7 +61,7 @@ namespace BusMapProject.BUS.GUI
             int j = 0;
             foreach (string str in listCoordX)
             {
-                cp.addPoint(float.Parse(listCoordX[j]), float.Parse(listCoordY[j]));
+                cp.addPoint(float.Parse(listCoordX[j], CultureInfo.InvariantCulture), float.Parse(listCoordY[j], CultureInfo.InvariantCulture));
                 j++;
             }
 

@@ -7,6 +7,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Collections.Generic;
+using System.Globalization;
 using BusMapProject.BUS.DataTransferObject;
 
 namespace BusMapProject.BUS.GUI.AdminPackage
@@ -44,7 +45,7 @@ namespace BusMapProject.BUS.GUI.AdminPackage
             int j = 0;
             foreach (string str in listCoordX)
             {
-                cp.addPoint(float.Parse(listCoordX[j]), float.Parse(listCoordY[j]));
+                cp.addPoint(float.Parse(listCoordX[j], CultureInfo.InvariantCulture), float.Parse(listCoordY[j], CultureInfo.InvariantCulture));
                 j++;
             }
             DataTransferObject.BUSLineDTO bld = new DataTransferObject.BUSLineDTO(bs1, bs2, double.Parse(leng), cp);

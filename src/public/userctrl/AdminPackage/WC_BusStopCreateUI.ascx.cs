@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Web;
 using System.Web.Security;
@@ -15,7 +16,12 @@ namespace BusMapProject.BUS.GUI.AdminPackage
 {
     public class WC_BusStopCreateUI : System.Web.UI.UserControl
     {
-        public static string strPath = "";
+        //đường dẫn file excel vừa upload, riêng cho từng phiên làm việc
+        public static string strPath
+        {
+            get { return (string)HttpContext.Current.Session["strPath"] ?? ""; }
+            set { HttpContext.Current.Session["strPath"] = value; }
+        }
         public static HttpCookie ck = new HttpCookie("path");
 
         protected FileUpload fuExcel;
@@ -71,8 +77,8 @@ namespace BusMapProject.BUS.GUI.AdminPackage
         {
             string strM = coord;
             string[] coordins = strM.Split(',');
-            float x = float.Parse(coordins[0]);
-            float y = float.Parse(coordins[1]);
+            float x = float.Parse(coordins[0], CultureInfo.InvariantCulture);
+            float y = float.Parse(coordins[1], CultureInfo.InvariantCulture);
             DataTransferObject.BusStopDTO bslmodel = new DataTransferObject.BusStopDTO();
             bslmodel.BusStopID = id;
             bslmodel.BusStopName = StrName;

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Web;
 using System.Web.Security;
@@ -28,7 +29,7 @@ namespace BusMapProject.BUS.GUI.AdminPackage
             OleDbConnection Econ = null;
             DataSet ds = null;
             OleDbDataAdapter oda = null;
-            string extension = path.Substring(path.Length - 1, 1);
+            string extension = path.Substring(path.Length - 2, 1);
             if (extension == "l")//file excel 2003
             {
 
@@ -98,8 +99,8 @@ namespace BusMapProject.BUS.GUI.AdminPackage
         {
             string strM = coord;
             string[] coordins = strM.Split(',');
-            float x = float.Parse(coordins[0]);
-            float y = float.Parse(coordins[1]);
+            float x = float.Parse(coordins[0], CultureInfo.InvariantCulture);
+            float y = float.Parse(coordins[1], CultureInfo.InvariantCulture);
             DataTransferObject.BusStopDTO bslmodel = new DataTransferObject.BusStopDTO();
             bslmodel.BusStopID = id;
             bslmodel.BusStopName = StrName;

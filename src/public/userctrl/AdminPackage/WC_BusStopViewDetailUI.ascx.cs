@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Web;
 using System.Web.Security;
 using System.Web.UI;
@@ -24,8 +25,8 @@ namespace BusMapProject.BUS.GUI.AdminPackage
         {
             string strM = coord;
             string[] coordins = strM.Split(',');
-            float x = float.Parse(coordins[0]);
-            float y = float.Parse(coordins[1]);
+            float x = float.Parse(coordins[0], CultureInfo.InvariantCulture);
+            float y = float.Parse(coordins[1], CultureInfo.InvariantCulture);
             DataTransferObject.BusStopDTO bslmodel = new DataTransferObject.BusStopDTO();
             bslmodel.BusStopID = id;
             bslmodel.BusStopName = StrName;

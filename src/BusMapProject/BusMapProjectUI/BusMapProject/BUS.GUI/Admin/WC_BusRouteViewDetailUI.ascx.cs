@@ -68,7 +68,7 @@ namespace BusMapProject.BUS.GUI.AdminPackage
             string[] strArrSplit_PointID = strPointList.Split(':');
             for (int i = 1; i < strArrSplit_PointID.Length; i++)
             {
-                outputString += strArrSplit_PointID[i];
+                outputString += ":" + strArrSplit_PointID[i];
             }
             return outputString;
         }
