@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Web;
 using System.Web.SessionState;
 using System.Web.UI.HtmlControls;
@@ -46,6 +47,8 @@ namespace BusMapProject.Tests
         [Fact]
         public void TwoColumnSheetIsPreviewedAndAnotherIsRefused()
         {
+            //cookie tĩnh ck của trang upload đọc cấu hình web khi có context: tạo nó trước context giả, như trên site
+            RuntimeHelpers.RunClassConstructor(typeof(WC_BusStopCreateUI).TypeHandle);
             HttpContext user = NewSession();
             WC_BusStopImportResultUI preview = Preview(user, "stops.xlsx");
             Assert.Equal("", Get(preview, "lb1"));
