@@ -10,7 +10,7 @@ namespace BusMapProject.BUS.BusinessLogic
         public static BusStopDTO detail = new BusStopDTO();
 
         //Load trạm theo mã vào detail
-        public static void BSLAB(string id)
+        public static void LoadBusStopDetail(string id)
         {
             detail = new DA().LoadBustopByID(id);
         }

@@ -22,7 +22,7 @@ namespace BusMapProject.BUS.GUI
         [Ajax.AjaxMethod]
         public void load(string name)
         {
-            BusinessLogic.ProcessingBUSSTOPClass.BSLAB(name);
+            BusinessLogic.ProcessingBUSSTOPClass.LoadBusStopDetail(name);
         }
         [Ajax.AjaxMethod]
         public string LoadBusStopDetailType(int type)

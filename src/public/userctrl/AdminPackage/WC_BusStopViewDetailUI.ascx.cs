@@ -16,7 +16,7 @@ namespace BusMapProject.BUS.GUI.AdminPackage
             Ajax.Utility.RegisterTypeForAjax(typeof(WC_BusStopViewDetailUI));
             if(this.Page.IsPostBack)
             {
-                BusinessLogic.ProcessingBUSSTOPClass.BSLAB(BusinessLogic.ProcessingBUSSTOPClass.detail.BusStopID);
+                BusinessLogic.ProcessingBUSSTOPClass.LoadBusStopDetail(BusinessLogic.ProcessingBUSSTOPClass.detail.BusStopID);
             }
         }
 

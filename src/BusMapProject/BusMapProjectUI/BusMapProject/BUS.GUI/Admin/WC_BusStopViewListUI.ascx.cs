@@ -67,7 +67,7 @@ namespace BusMapProject.BUS.GUI.AdminPackage
 
         [Ajax.AjaxMethod()]
         public void load(string n) {
-            ProcessingBUSSTOPClass.BSLAB(n);
+            ProcessingBUSSTOPClass.LoadBusStopDetail(n);
         }
 
         [Ajax.AjaxMethod()]
