@@ -78,10 +78,10 @@ namespace BusMapProject.BUS.BusinessLogic
             updateMap.Radius = Radius;
 
             //Các trạm được xét trong thuật toán
-            DataTable dtbABC = ViewBusStopInBoundaryBL(ref strMessageLog2, updateMap);
+            DataTable dtbBusStopInRadius = ViewBusStopInBoundaryBL(ref strMessageLog2, updateMap);
 
             int iCheckBusStopInLineBL = 0;
-            foreach (DataRow dr in dtbABC.Rows)
+            foreach (DataRow dr in dtbBusStopInRadius.Rows)
             {
                 //Nếu trạm xe buýt giống nhau thì bỏ qua
                 if (dr1[0].ToString() != dr[0].ToString())
