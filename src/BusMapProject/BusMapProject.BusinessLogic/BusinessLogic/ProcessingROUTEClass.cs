@@ -39,8 +39,8 @@ namespace BusMapProject.BUS.BusinessLogic
                 strTable = strTable + "<td id=" + brTmp.nRouteID + " onclick=clickeditforroute(this.id)><a href=DefaultA.aspx?searchtype=tt&viewtype=routedetailed><img src=/Images/1349443233_stock_macro-watch-variable.png width=20px title= Xem chi tiết border=0 /></a></td>" + "\n";
                 strTable = strTable + "<td style=color:#333>" + brTmp.nRouteID + "</td>" + "\n";
                 strTable = strTable + "<td style=color:#333>" + HttpUtility.HtmlEncode(brTmp.strName) + "</td>" + "\n";
-                if (brTmp.bStatus == true) strTable = strTable + "<td><a href= '#' id='status" + brTmp.nRouteID + "' onclick='fnChangeBusRouteStatus(this.title,this.id)' title='" + "" + brTmp.nRouteID + "'><span style='color:green; font-weight:bold'>Mở </span><img src=/Images/1349458781_tick.png /></a></td>" + "\n";
-                else if (brTmp.bStatus == false) strTable = strTable + "<td><a href= '#' id='status" + brTmp.nRouteID + "' onclick='fnChangeBusRouteStatus(this.title,this.id)' title='" + "" + brTmp.nRouteID + "'><span style='color:red; font-weight:bold'>Khóa </span><img src=/Images/1356525985_lock.png /></a></td>" + "\n";
+                if (brTmp.bStatus == true) strTable = strTable + "<td><a href= '#' id='status" + brTmp.nRouteID + "' onclick='fnChangeBusRouteStatus(this.title,this.id)' title='" + brTmp.nRouteID + "'><span style='color:green; font-weight:bold'>Mở </span><img src=/Images/1349458781_tick.png /></a></td>" + "\n";
+                else if (brTmp.bStatus == false) strTable = strTable + "<td><a href= '#' id='status" + brTmp.nRouteID + "' onclick='fnChangeBusRouteStatus(this.title,this.id)' title='" + brTmp.nRouteID + "'><span style='color:red; font-weight:bold'>Khóa </span><img src=/Images/1356525985_lock.png /></a></td>" + "\n";
                 strTable = strTable + " </tr>" + "\n";
             }
             strTable = strTable + "</table>" + "\n";
@@ -180,7 +180,6 @@ namespace BusMapProject.BUS.BusinessLogic
         }
         public static string loadlinecontent(int id, int type)
         {
-            string test = getlinecontent(id, type);
             foreach (BUSLineDTO l in linelist)
             {
                 if (id.Equals(l.LineID))

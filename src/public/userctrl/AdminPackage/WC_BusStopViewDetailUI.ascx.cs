@@ -23,8 +23,7 @@ namespace BusMapProject.BUS.GUI.AdminPackage
         [Ajax.AjaxMethod]
         public string UpdateBusStop(string id, string StrName, string coord, int iStatus)
         {
-            string strM = coord;
-            string[] coordins = strM.Split(',');
+            string[] coordins = coord.Split(',');
             float x = float.Parse(coordins[0], CultureInfo.InvariantCulture);
             float y = float.Parse(coordins[1], CultureInfo.InvariantCulture);
             DataTransferObject.BusStopDTO bslmodel = new DataTransferObject.BusStopDTO();
